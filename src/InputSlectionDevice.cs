@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// Chooses editor or mobile input by platform once, then toggles mobile input from the "guishow"
+/// flag.
+/// </summary>
+public class InputSlectionDevice : MonoBehaviour {
+    FPSInputController editorInput;
+    FPSInputControllerMobile mobileInput;
+	// Use this for initialization
+	void Start () {
+        editorInput = gameObject.GetComponent<FPSInputController>();
+        mobileInput = gameObject.GetComponent<FPSInputControllerMobile>();
+
+        if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
+        {
+            editorInput.enabled = false;
+            mobileInput.enabled = true;
+        }
+        else {
+
+            editorInput.enabled = true;
+            mobileInput.enabled = false;
+
+        }
+    }
+	
+	// Update is called once per frame
+	void Update () {
+		
+        // Re-enables mobile input whenever guishow is 1, even on desktop where Start turned it
+        // off.
+        if(PlayerPrefs.GetInt("guishow")==1)
+        {
+            mobileInput.enabled = true;
+        }
+        else
+        {
+            mobileInput.enabled = false;
+        }
+
+    }
+}
