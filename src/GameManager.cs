@@ -167,7 +167,7 @@ public class GameManager : MonoBehaviour {
     }
     void checklevelunlock()
     {
-    	// gameover is never set true in this class, so a game-over does not block this check here.
+    	// gameovercal sets gameover, so a player who was caught can't complete the mission.
     	if (enemies.Length == 0 && gameover != true) {
     		PlayerPrefs.SetInt("guishow" , 2);
     		switch (PlayerPrefs.GetInt ("level")) {
@@ -243,6 +243,7 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	void gameovercal()
 	{
+		gameover = true;
 		AnimalAtackRedImage.SetActive(true);
 		PlayerPrefs.SetInt("guishow" , 2);
 		Invoke("GameOverPanelCall",1f);

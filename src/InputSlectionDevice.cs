@@ -28,9 +28,8 @@ public class InputSlectionDevice : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-        // Re-enables mobile input whenever guishow is 1, even on desktop where Start turned it
-        // off.
-        if(PlayerPrefs.GetInt("guishow")==1)
+        // Mobile input follows guishow only where Start chose it, i.e. turned editor input off.
+        if(PlayerPrefs.GetInt("guishow")==1 && !editorInput.enabled)
         {
             mobileInput.enabled = true;
         }

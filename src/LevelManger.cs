@@ -769,8 +769,8 @@ public class LevelManger : MonoBehaviour
 		for (int a = 0; a < TotalLion; a++)
 		{
 			yield return new WaitForSeconds(DelayTimeAttack);
-			// TotalLion is not checked against the array length; with fewer live predators than
-			// TotalLion the index goes out of range.
+			// With fewer live predators than TotalLion the wave ends at the last one.
+			if (a >= EnemyAttackScript.Length) yield break;
 			EnemyAttackScript[a].GetComponent<AttackScript>().enabled = true;
 			EnemyAttackScript[a].GetComponent<Enemy>().enabled = false;
 		}
