@@ -34,11 +34,13 @@ public static class Host
 	}
 
 	/// <summary>
-	/// One command, then one frame (wait runs its own frames).
+	/// One command, then one frame (wait runs its own frames). A scene that a command loads gets one more
+	/// frame, so that it has started before the next command, as in Unity no button is pressed before Start.
 	/// </summary>
 	public static void Run(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		var scene = PlayerLoop.objects.FirstOrDefault();
 		int frames = 1;
 		switch (words.FirstOrDefault())
 		{
@@ -68,6 +70,7 @@ public static class Host
 				break;
 		}
 		for (int i = 0; i < frames; i++) PlayerLoop.Frame(FrameSeconds);
+		if (PlayerLoop.objects.FirstOrDefault() != scene) PlayerLoop.Frame(FrameSeconds);
 	}
 
 	static void Show()
@@ -97,16 +100,16 @@ public static class Host
 	static Text Label(string name) => Add(name).AddComponent<Text>();
 
 	/// <summary>
-	/// Points 10 apart in x, the nearest at the given distance ahead in z; kept inactive, out of show's list.
+	/// Points 5 apart in x at the given distance ahead in z; kept inactive, out of show's list.
 	/// </summary>
 	static GameObject[] Points(string field, int count, float distance) => Enumerable.Range(0, count).Select(i =>
 	{
 		var point = Add(field + "_" + i, false);
-		point.transform.position = new Vector3(10 * i, 0, distance + 10 * i);
+		point.transform.position = new Vector3(5 * i, 0, distance);
 		return point;
 	}).ToArray();
 
-	static Transform[] PredatorPoints(string field, int count) => Points(field, count, 50).Select(p => p.transform).ToArray();
+	static Transform[] PredatorPoints(string field, int count) => Points(field, count, 40).Select(p => p.transform).ToArray();
 
 	static GameObject Predator(string name)
 	{
