@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using static Play;
 
@@ -73,7 +72,7 @@ public class MenuTests
 			Run("press Guns GunNext");
 			Assert.True(Shown("Gun" + gun) && Shown("GunLockImage") && Shown("LockPlayBtn"));
 			Assert.False(Shown("playbtn"));
-			Assert.Equal(lockTexts[gun - 2], GameObject.Find("Guninfo").GetComponent<Text>().text);
+			Assert.Equal(lockTexts[gun - 2], Label("Guninfo"));
 		}
 		Run("press Guns GunNext");
 		Assert.Equal(4, PlayerPrefs.GetInt("Gunslect"));
