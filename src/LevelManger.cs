@@ -38,6 +38,8 @@ public class LevelManger : MonoBehaviour
 	int TotalSpawn;
 	GameObject[] CheckInstantiateObject;
 
+	bool AttackWaveRunning;
+
 	int ConfirmSpawn1 = 1, ConfirmSpawn2 = 1, ConfirmSpawn3 = 1, ConfirmSpawn4 = 1, ConfirmSpawn5 = 1, ConfirmSpawn6 = 1;
 
 
@@ -243,8 +245,8 @@ public class LevelManger : MonoBehaviour
 
 		if (assignlevel == 1)
 		{
-			// This branch runs every frame while the preference holds "AttackAnimal", so a new
-			// coroutine starts each frame and earlier ones keep running alongside it.
+			// This branch runs every frame while the preference holds "AttackAnimal"; a wave that
+			// is asked for while another runs ends at once.
 			if (PlayerPrefs.GetString("AttackLion") == "AttackAnimal")
 			{
 				// The second argument is the pause before each predator in turn switches to
@@ -257,7 +259,7 @@ public class LevelManger : MonoBehaviour
 			else
 			{
 				// Otherwise a wave starts once the live count falls to the threshold, and again
-				// each frame while it stays at or below it.
+				// after each wave while it stays at or below it.
 				if (Enemys.Length <= 1)
 				{
 					StartCoroutine(AfterTimeAttackLion(1, 0.01f));
@@ -762,17 +764,24 @@ public class LevelManger : MonoBehaviour
 	/// </summary>
 	IEnumerator AfterTimeAttackLion(int TotalLion, float DelayTimeAttack)
 	{
-		// The array is fetched once at the start, so the coroutine works on the predators present
-		// then; Update can still replace the static array during the waits.
+		// Update asks for a wave every frame while few predators are left; one runs at a time.
+		if (AttackWaveRunning) yield break;
+		AttackWaveRunning = true;
+		// The array is fetched once at the start and kept in wave, so the coroutine works on the
+		// predators present then, though Update replaces the static array during the waits.
 		EnemyAttackScript = GameObject.FindGameObjectsWithTag("Enemy");
+		GameObject[] wave = EnemyAttackScript;
 
 		for (int a = 0; a < TotalLion; a++)
 		{
 			yield return new WaitForSeconds(DelayTimeAttack);
 			// With fewer live predators than TotalLion the wave ends at the last one.
-			if (a >= EnemyAttackScript.Length) yield break;
-			EnemyAttackScript[a].GetComponent<AttackScript>().enabled = true;
-			EnemyAttackScript[a].GetComponent<Enemy>().enabled = false;
+			if (a >= wave.Length) break;
+			// A predator shot during the wait loses its turn.
+			if (!wave[a]) continue;
+			wave[a].GetComponent<AttackScript>().enabled = true;
+			wave[a].GetComponent<Enemy>().enabled = false;
 		}
+		AttackWaveRunning = false;
 	}
 }

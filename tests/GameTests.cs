@@ -78,6 +78,18 @@ public class GameTests
 		Run("shoot", "wait 2");
 		Assert.Equal(1, Attacking());
 		Assert.DoesNotContain("Exception", Errors.ToString());
+
+		// The wave keeps its own list: the first attacker shot, the second still gets its turn.
+		Level(2);
+		Run("press GameManager FirstStratingGame", "shoot", "wait 2", "shoot", "wait 1.5");
+		Assert.Equal(1, Attacking());
+
+		// One wave at a time: the first shot before its turn, the second waits for its own.
+		Level(2);
+		Run("press GameManager FirstStratingGame", "shoot", "wait 0.5", "shoot", "wait 2.2");
+		Assert.Equal(0, Attacking());
+		Run("wait 0.5");
+		Assert.Equal(1, Attacking());
 	}
 
 	[Fact]
