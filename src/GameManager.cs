@@ -29,7 +29,7 @@ public class GameManager : MonoBehaviour {
 	public GameObject RadarMap;
 	private int levelNumber;
 	/// <summary>
-	/// Static, so it survives scene reloads; nextbtn raises it by one each time, and Start shows
+	/// Static, so it survives scene reloads; nextbtn sets it to the level it opens, and Start shows
 	/// the gun-unlock note only when it equals the level (3, 6 or 9).
 	/// </summary>
 	private static int gunInfoShow = 1;
@@ -330,8 +330,8 @@ public class GameManager : MonoBehaviour {
 		Application.LoadLevel(Application.loadedLevel);
 		Time.timeScale = 1;
 
-		// Raised after the reload call, but being static the new scene's Start sees the new value.
-		gunInfoShow++;
+		// Set after the reload call, but being static the new scene's Start sees the new value.
+		gunInfoShow = PlayerPrefs.GetInt ("level");
 		lvelcmpltepnl.SetActive(false);
 		gameoverpnl.SetActive(false);
 	}
