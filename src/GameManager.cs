@@ -38,7 +38,7 @@ public class GameManager : MonoBehaviour {
 	/// Set to 2 after the first interstitial, so game-over and level-complete show at most one ad
 	/// per scene load.
 	/// </summary>
-	int a = 1;
+	int endAdState = 1;
 	private void Start()
 	{
 
@@ -216,7 +216,7 @@ public class GameManager : MonoBehaviour {
 		camScript.enabled = false;
 		Pausepnl.SetActive(true);
 		AudioListener.pause = true;
-		// An ad is shown on every pause, with no limit from a.
+		// An ad is shown on every pause, with no limit from endAdState.
 		if (admobInter != null) {
 			admobInter.showInterstitial();
 		}
@@ -263,9 +263,9 @@ public class GameManager : MonoBehaviour {
 		// This reads "guishow" with 2 as default; it does not store 2.
 		PlayerPrefs.GetInt("guishow" , 2);
 		Time.timeScale = 0;
-		if (admobInter != null && a==1) {
+		if (admobInter != null && endAdState==1) {
 			admobInter.showInterstitial();
-			a = 2;
+			endAdState = 2;
 		}
 	}
 	void Rediamgefalse()
@@ -284,9 +284,9 @@ public class GameManager : MonoBehaviour {
 			PlayerPrefs.SetInt("guishow" , 2);
 			lvelcmpltepnl.SetActive(true);
 			Time.timeScale = 0;
-			if (admobInter != null && a==1) {
+			if (admobInter != null && endAdState==1) {
 				admobInter.showInterstitial();
-				a = 2;
+				endAdState = 2;
 			}
 
 		} 
@@ -298,9 +298,9 @@ public class GameManager : MonoBehaviour {
 			PlayerPrefs.SetInt("guishow" , 2);
 			lvelcompletedpnl.SetActive(true);
 			Time.timeScale = 0;
-			if (admobInter != null && a==1) {
+			if (admobInter != null && endAdState==1) {
 				admobInter.showInterstitial();
-				a = 2;
+				endAdState = 2;
 			}
 		}
 
