@@ -46,28 +46,28 @@ public class MainMenuManager : MonoBehaviour
 	/// Panel actions are chosen by string, so each button's argument must match one of these
 	/// literals exactly; any other value does nothing.
 	/// </summary>
-	public void buttnAction(string z)
+	public void buttnAction(string action)
 	{
-		if (z == "play")
+		if (action == "play")
 		{
 			mainmenu.SetActive(false);
 			levelslctionpanel.SetActive(true);
 			gunslectionpanel.SetActive(false);
 		}
-		if (z == "morefun")
+		if (action == "morefun")
 		{
 			Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample%20Games&hl=en");
 		}
-		if (z == "rateus")
+		if (action == "rateus")
 		{
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.huntinggame");
 		}
-		if (z == "exit")
+		if (action == "exit")
 		{
 			Application.Quit();
 		}
 
-		if (z == "backmain")
+		if (action == "backmain")
 		{
 			mainmenu.SetActive(true);
 			levelslctionpanel.SetActive(false);
@@ -76,7 +76,7 @@ public class MainMenuManager : MonoBehaviour
 			if (admobInter != null) admobInter.showInterstitial();
 		}
 
-		if (z == "backlevel")
+		if (action == "backlevel")
 		{
 			mainmenu.SetActive(false);
 			levelslctionpanel.SetActive(true);
@@ -89,11 +89,11 @@ public class MainMenuManager : MonoBehaviour
 		}
 	}
 
-	public void Levelslect(int levels)
+	public void Levelslect(int level)
 	{
 		// This key is read by LevelManger.Start in the game scene to choose spawn layout and wave
 		// sizes.
-		PlayerPrefs.SetInt("level", levels);
+		PlayerPrefs.SetInt("level", level);
 		levelslctionpanel.SetActive(false);
 		Guns.SetActive(true);
 		// The gun panel opens on selection 1 each time a level is picked.
