@@ -106,7 +106,7 @@ public class GunSlection : MonoBehaviour {
 			curentgun++;
 			gunlselections (curentgun);
 		} else {
-			curentgun = 4;
+			curentgun = totalgun;
 			gunlselections (curentgun);
 		}
 	}
