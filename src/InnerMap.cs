@@ -29,18 +29,18 @@ public class InnerMap : MonoBehaviour
     /// </summary>
     public float getMapRadius()
     {
-        Vector3[] worldCorners = new Vector3[4];
+        Vector3[] localCorners = new Vector3[4];
         // Local corners are taken relative to the pivot, so this assumes the pivot sits in the
         // centre.
-        InnerMapRect.GetLocalCorners(worldCorners);
+        InnerMapRect.GetLocalCorners(localCorners);
         float innerRadius = 0;
-        if (Mathf.Abs(worldCorners[0].x) < Mathf.Abs(worldCorners[0].y))
+        if (Mathf.Abs(localCorners[0].x) < Mathf.Abs(localCorners[0].y))
         {
-            innerRadius = Mathf.Abs(worldCorners[0].x);
+            innerRadius = Mathf.Abs(localCorners[0].x);
         }
         else
         {
-            innerRadius = Mathf.Abs(worldCorners[0].y);
+            innerRadius = Mathf.Abs(localCorners[0].y);
         }
 
         return innerRadius;
